@@ -1,0 +1,96 @@
+using System.Collections.Generic;
+using System.Linq;
+using Aspose.Words;
+using Aspose.Words.Drawing;
+using Aspose.Words.Fields;
+using Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.Nodes;
+using Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.Nodes.TopLevelBlockNodes;
+
+namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.RtfConverters
+{
+    /// <summary>
+    /// Turns one paragraph into a text paragraph node followed by one media node per embedded
+    /// image, sharing one shape converter so image infos gather across calls.
+    /// </summary>
+    public class ParagraphConverter
+    {
+        private RunConverter _runConverter;
+        private ShapeConverter _shapeConverter;
+        private FieldConverter _fieldConverter;
+        private string _sourceKey;
+
+        public ParagraphConverter(string sourceKey)
+        {
+            _runConverter = new RunConverter();
+            _shapeConverter = new ShapeConverter();
+            _fieldConverter = new FieldConverter(_runConverter);
+            _sourceKey = sourceKey;
+        }
+
+        /// <summary>
+        /// Returns the images gathered by every Convert call on this instance so far; the list is
+        /// never reset here.
+        /// </summary>
+        public List<AdfMediaInfo> GetAdfMediaInfos()
+        {
+            return _shapeConverter?.AdfMediaInfos;
+        }
+
+        public List<AdfNode> Convert(Paragraph paragraph)
+        {
+            var result = new List<AdfNode>();
+            // An empty source paragraph still yields one empty paragraph node, so blank lines
+            // survive the conversion.
+            if (!paragraph.HasChildNodes)
+            {
+                result.Add(new AdfParagraph());
+            }
+            else
+            {
+                result.AddRange(ConvertParagraphChildNodes(paragraph));
+            }
+
+            return result;
+        }
+
+        private List<AdfNode> ConvertParagraphChildNodes(Paragraph paragraph)
+        {
+            var result = new List<AdfNode>();
+
+            // The text paragraph is always first in the result, even when the paragraph holds only
+            // images, so images follow their text rather than sitting inline.
+            var adfParagraph = new AdfParagraph();
+            result.Add(adfParagraph);
+
+            var runtimeNodes = paragraph.ChildNodes.ToList();
+
+            for (var i = 0; i < runtimeNodes.Count; i++)
+            {
+                if (runtimeNodes[i] is FieldStart)
+                {
+                    // The field converter advances i past the field's nodes, so the checks below
+                    // see the node where it stopped, not the FieldStart.
+                    adfParagraph.Content.Add(_fieldConverter.ConvertField(runtimeNodes, ref i));
+                }
+
+                if (runtimeNodes[i] is Run run)
+                {
+                    adfParagraph.Content.Add(_runConverter.Convert(run));
+                }
+
+                if (runtimeNodes[i] is Shape shape)
+                {
+                    // Images go beside the paragraph, not inside it; non-image shapes return null
+                    // and are dropped.
+                    var mediaSingle = _shapeConverter.Convert(shape, _sourceKey);
+                    if (mediaSingle != null)
+                    {
+                        result.Add(mediaSingle);
+                    }
+                }
+            }
+
+            return result;
+        }
+    }
+}
