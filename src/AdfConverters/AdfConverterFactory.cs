@@ -34,7 +34,6 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.AdfConver
 
             // Lookup is by exact type, so a subclass of a listed node type finds no converter.
             // Both list types share one converter, which checks which kind it got.
-            // AdfRuleConverter is not listed, so rule nodes produce nothing.
             _converters = new Dictionary<Type, IAdfNodeConverter>
             {
                 { typeof(AdfParagraph), new AdfParagraphConverter(this) },
@@ -55,7 +54,8 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.AdfConver
                 { typeof(AdfPanel), new AdfPanelConverter(this) },
                 { typeof(AdfInlineCard), new AdfInlineCardConverter(this) },
                 { typeof(AdfEmbedCard), new AdfEmbedCardConverter(this) },
-                { typeof(AdfBlockCard), new AdfBlockCardConverter(this) }
+                { typeof(AdfBlockCard), new AdfBlockCardConverter(this) },
+                { typeof(AdfRule), new AdfRuleConverter(this) }
             };
         }
 

@@ -7,8 +7,8 @@ using System.Reflection;
 namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.AdfConverters
 {
     /// <summary>
-    /// Writes a panel as an icon matching its type, followed by the panel's children; text colour
-    /// is not changed.
+    /// Writes a panel as an icon matching its type, followed by the panel's children in the text
+    /// colour of that type.
     /// </summary>
     public class AdfPanelConverter : IAdfNodeConverter
     {
@@ -23,6 +23,7 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.AdfConver
             // The icon goes in before the children convert, so it sits at the start of the first
             // child's line.
             InsertPanelImage(adfPanel.Attributes.PanelType);
+            SetPanelFontColor(adfPanel.Attributes.PanelType);
             foreach (AdfNode content in adfPanel.Content)
             {
                 _parentFactory.Convert(content);
