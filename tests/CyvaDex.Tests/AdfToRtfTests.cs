@@ -63,6 +63,11 @@ namespace CyvaDex.Tests
             Assert.False(fonts["plain"].Bold || fonts["plain"].Italic || fonts["plain"].Subscript || fonts["plain"].Name != null);
             Assert.Equal(" HYPERLINK \"https://x.org/a\" ", All<Run>(document).Single(run => run.Text.Contains("HYPERLINK")).Text);
             Assert.Equal(3, All<Node>(document).Count(node => node is FieldStart || node is FieldSeparator || node is FieldEnd));
+            string rtf = Rtf(document);
+            Assert.Contains("{\\f0\\fs24\\b b}{\\f0\\fs24\\i i}{\\f0\\fs24\\strike s}{\\f0\\fs24\\ul u}{\\f0\\fs24\\cf1 c}{\\f1\\fs24 m}{\\f0\\fs24\\sub 2}{\\f0\\fs24\\super 3}", rtf);
+            Assert.Contains("{\\colortbl;\\red255\\green128\\blue0;", rtf);
+            Assert.Contains("{\\f1 Courier New;}", rtf);
+            Assert.Contains("{\\field{\\*\\fldinst{\\f0\\fs24\\cf2  HYPERLINK \"https://x.org/a\" }}{\\fldrslt{\\f0\\fs24\\cf2 link}}}", rtf);
         }
 
         [Fact]
@@ -88,6 +93,13 @@ namespace CyvaDex.Tests
             Assert.Same(Of("A").ListFormat.List, Of("B").ListFormat.List);
             Assert.Equal(0, Of("B").ListFormat.ListLevelNumber);
             Assert.False(Of("after").IsListItem);
+            string rtf = Rtf(document);
+            Assert.Contains("{\\f0\\fs48\\b Big}", rtf);
+            Assert.Contains("\\ls1\\ilvl0\\fi-360\\li720{\\f0\\fs24 A}", rtf);
+            Assert.Contains("\\ls2\\ilvl1\\fi-360\\li1440{\\f0\\fs24 A1}", rtf);
+            Assert.Contains("\\listid1}", rtf);
+            Assert.Contains("{\\listoverride\\listid2\\listoverridecount0\\ls2}", rtf);
+            Assert.Contains("\\pard\\plain{\\f0\\fs24 after}", rtf);
         }
 
         [Fact]
@@ -100,6 +112,7 @@ namespace CyvaDex.Tests
             Table table = Assert.Single(All<Table>(document));
             Assert.Equal(new[] { new[] { "H1", "H2" }, new[] { "C1", "C2" } },
                 table.Rows.Select(row => row.Cells.Select(cell => string.Concat(All<Run>(cell).Select(run => run.Text))).ToArray()).ToArray());
+            Assert.Contains("\\trowd\\trgaph108\\cellx4500\\cellx9000\n\\pard\\plain\\intbl\\itap1{\\f0\\fs24 H1}\\par\n\\pard\\plain\\intbl\\itap1\\cell\n", Rtf(document));
         }
 
         [Fact]
@@ -117,6 +130,9 @@ namespace CyvaDex.Tests
             Assert.Equal(new[] { (120.0, 60.0), (200, 50), (30, 15), (300, 75) }, shapes.Select(shape => (shape.Width, shape.Height)));
             Assert.Same(images["wide"], shapes[1].ImageData.ImageBytes);
             Assert.Equal(ImageType.Png, shapes[1].ImageData.ImageType);
+            string rtf = Rtf(document);
+            Assert.Contains("{\\pict\\pngblip\\picwgoal2400\\pichgoal1200\n" + Convert.ToHexString(images["small"]).ToLowerInvariant() + "}", rtf);
+            Assert.Equal(4, rtf.Split("\\pict").Length - 1);
         }
 
         [Fact]
@@ -132,6 +148,7 @@ namespace CyvaDex.Tests
             Assert.True(runs[2].Font.Bold);
             Assert.Equal(ColorTranslator.FromHtml("#006644"), runs[2].Font.Color);
             Assert.False(runs[3].Font.Bold);
+            Assert.Contains("{\\f0\\fs24 \\u9786?}", Rtf(document));
         }
 
         [Fact]
@@ -157,6 +174,12 @@ namespace CyvaDex.Tests
             Assert.True(runs[14].Font.Color.IsEmpty);
             Assert.Equal(ParagraphAlignment.Center, ((Paragraph)runs[13].ParentNode).ParagraphFormat.Alignment);
             Assert.Equal(ParagraphAlignment.Left, ((Paragraph)runs[14].ParentNode).ParagraphFormat.Alignment);
+            string rtf = Rtf(document);
+            Assert.Contains("{\\f1\\fs24 x}\\par", rtf);
+            Assert.Contains("{\\f0\\fs24\\b\\cf1 careful}{\\f0\\fs24\\cf1 now}", rtf);
+            Assert.Contains("\\pard\\plain\\qc{\\f0\\fs24 ___", rtf);
+            // RTF has no picture type for the SVG icon.
+            Assert.DoesNotContain("\\pict", rtf);
         }
 
         [Fact]
@@ -171,16 +194,19 @@ namespace CyvaDex.Tests
             List<Run> runs = All<Run>(document);
             Assert.Equal(new[] { " HYPERLINK \"https://x.org/a/inline\" ", "inline", " HYPERLINK \"https://x.org/embed\" ", "embed", " HYPERLINK \"https://x.org/b/block\" ", "block" }, runs.Select(run => run.Text));
             Assert.Equal(ColorTranslator.FromHtml("#0066cc"), runs[1].Font.Color);
+            Assert.Contains("{\\fldrslt{\\f0\\fs24\\cf1 block}}}\\par", Rtf(document));
         }
 
         [Fact]
         public void DefaultFontIsSetUnlessEmptyOrZero()
         {
-            Document set = ToDocument("{'type':'doc','content':[]}", fontFamily: "Arial", fontSize: 10);
+            Document set = ToDocument("{'type':'doc','content':[" + Paragraph(Text("x")) + "]}", fontFamily: "Arial", fontSize: 10);
             Document kept = ToDocument("{'type':'doc','content':[]}", fontFamily: "", fontSize: 0);
 
             Assert.Equal(("Arial", 10.0), (set.Styles.DefaultFont.Name, set.Styles.DefaultFont.Size));
             Assert.Equal(("Times New Roman", 12.0), (kept.Styles.DefaultFont.Name, kept.Styles.DefaultFont.Size));
+            Assert.StartsWith("{\\rtf1\\ansi\\ansicpg1252\\uc1\\deff0\n{\\fonttbl{\\f0 Arial;}}", Rtf(set));
+            Assert.Contains("{\\f0\\fs20 x}", Rtf(set));
         }
     }
 }

@@ -25,6 +25,18 @@ namespace CyvaDex.Tests
         }
 
         /// <summary>
+        /// Saves the document as AdfConverter does, and reads the rich text back.
+        /// </summary>
+        public static string Rtf(Document document)
+        {
+            using (var stream = new MemoryStream())
+            {
+                document.Save(stream, SaveFormat.Rtf);
+                return Encoding.UTF8.GetString(stream.ToArray());
+            }
+        }
+
+        /// <summary>
         /// A doc of the given block nodes, written as JSON.
         /// </summary>
         public static Document Blocks(params string[] blocks)
