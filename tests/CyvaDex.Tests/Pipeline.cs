@@ -6,8 +6,10 @@ using Aspose.Words;
 using Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex;
 using Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.AdfConverters;
 using Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.Nodes.RootBlockNodes;
+using Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.RtfConverters;
 using Ixtevo.Objectif.Components.DocumentComposerComponent.IxtevoRtf;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace CyvaDex.Tests
 {
@@ -16,6 +18,27 @@ namespace CyvaDex.Tests
     /// </summary>
     internal static class Pipeline
     {
+        public static JObject ToAdf(string rtf, out DocumentConverter documentConverter)
+        {
+            using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(rtf)))
+            {
+                documentConverter = new DocumentConverter(new Document(stream), "KEY", "Description");
+                return JObject.FromObject(documentConverter.Convert());
+            }
+        }
+
+        /// <summary>
+        /// The node types of a tree with their text, as "doc(paragraph(text 'a'))".
+        /// </summary>
+        public static string Outline(JToken node)
+        {
+            if (node.Type == JTokenType.Null)
+                return "null";
+            string text = node["text"] != null ? $" '{node["text"]}'" : "";
+            string content = node["content"] is JArray children && children.Count > 0 ? $"({string.Join(", ", children.Select(Outline))})" : "";
+            return node["type"] + text + content;
+        }
+
         public static Document ToDocument(string json, Dictionary<string, byte[]> imagesByMediaId = null, string fontFamily = null, double fontSize = 0)
         {
             var adfDoc = (AdfDoc)JsonConvert.DeserializeObject<object>(json, new AdfJsonConverter());
