@@ -51,6 +51,7 @@ namespace Aspose.Words
             public Cell Cell;
         }
 
+        private static readonly char[] TextEnds = { '{', '}', '\\', '\r', '\n' };
         private static readonly string[] KnownStarredDestinations = { "fldinst", "shppict", "listtable", "listoverridetable", "nesttableprops" };
         private static readonly string[] SkippedDestinations =
         {
@@ -122,7 +123,7 @@ namespace Aspose.Words
                 }
                 else if (c != '\r' && c != '\n' && c != '}')
                 {
-                    int end = _rtf.IndexOfAny(new[] { '{', '}', '\\', '\r', '\n' }, _position);
+                    int end = _rtf.IndexOfAny(TextEnds, _position);
                     string text = _rtf.Substring(_position - 1, (end < 0 ? _rtf.Length : end) - _position + 1);
                     _position += text.Length - 1;
                     int skipped = Math.Min(_charactersToSkip, text.Length);
