@@ -22,7 +22,7 @@ if (args.Length >= 2 && args[0] == "to-adf")
 }
 else if (args.Length >= 2 && args[0] == "to-rtf")
 {
-    var adfDoc = (AdfDoc)JsonConvert.DeserializeObject<object>(File.ReadAllText(args[1]), new AdfJsonConverter());
+    if (!(JsonConvert.DeserializeObject<object>(File.ReadAllText(args[1]), new AdfJsonConverter()) is AdfDoc adfDoc)) return 0;
     Dictionary<string, byte[]> imagesByMediaId = args.Skip(4).ToDictionary(Path.GetFileNameWithoutExtension, File.ReadAllBytes);
     Document document = new AdfConverterFactory(adfDoc, imagesByMediaId).ConvertAdfDocument();
     RtfConverter.InitDefaultFonts(document, args.ElementAtOrDefault(2), args.Length > 3 ? double.Parse(args[3], System.Globalization.CultureInfo.InvariantCulture) : 0);
