@@ -38,16 +38,15 @@ namespace Aspose.Words
 
         public IEnumerable<Node> GetChildNodes(NodeType nodeType, bool isDeep)
         {
-            foreach (Node child in ChildNodes)
-            {
-                if (child.GetType().Name == nodeType.ToString())
-                    yield return child;
-                if (isDeep && child is CompositeNode composite)
-                {
-                    foreach (Node descendant in composite.GetChildNodes(nodeType, true))
-                        yield return descendant;
-                }
-            }
+            return (isDeep ? Descendants() : ChildNodes).Where(node => node.GetType().Name == nodeType.ToString());
+        }
+
+        /// <summary>
+        /// Every node below this one, each before its own children.
+        /// </summary>
+        internal IEnumerable<Node> Descendants()
+        {
+            return ChildNodes.SelectMany(child => child is CompositeNode composite ? composite.Descendants().Prepend(child) : new[] { child });
         }
 
         internal T Add<T>(T node) where T : Node

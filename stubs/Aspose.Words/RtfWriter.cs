@@ -30,7 +30,7 @@ namespace Aspose.Words
         {
             _document = document;
             _defaultFont = document.Styles.DefaultFont;
-            List<Node> nodes = Descendants(document).ToList();
+            List<Node> nodes = document.Descendants().ToList();
             List<Font> fonts = nodes.OfType<Run>().Select(run => run.Font).ToList();
             _fonts = fonts.Select(font => font.Name).Prepend(_defaultFont.Name).Where(name => name != null).Distinct().ToList();
             _colors = fonts.Where(font => !font.Color.IsEmpty).Select(font => font.Color.ToArgb()).Distinct().ToList();
@@ -84,15 +84,12 @@ namespace Aspose.Words
             string tableProperties = depth == 0 ? "" : $"\\intbl\\itap{depth}";
             for (int i = 0; i < blocks.Count; i++)
             {
-                bool isLast = i == blocks.Count - 1;
                 if (blocks[i] is Paragraph paragraph)
-                    WriteParagraph(paragraph, tableProperties, isLast ? lastEnd : "\\par");
+                    WriteParagraph(paragraph, tableProperties, i == blocks.Count - 1 ? lastEnd : "\\par");
                 if (blocks[i] is Table table)
                     WriteTable(table, depth + 1);
-                if (blocks[i] is Table && isLast && lastEnd != "")
-                    _rtf.Append($"\\pard\\plain{tableProperties}{lastEnd}\n");
             }
-            if (blocks.Count == 0)
+            if (blocks.Count == 0 || (blocks[^1] is Table && lastEnd != ""))
                 _rtf.Append($"\\pard\\plain{tableProperties}{lastEnd}\n");
         }
 
@@ -183,11 +180,6 @@ namespace Aspose.Words
                     escaped.Append(c);
             }
             return escaped.ToString();
-        }
-
-        private static IEnumerable<Node> Descendants(CompositeNode node)
-        {
-            return node.ChildNodes.SelectMany(child => child is CompositeNode composite ? Descendants(composite).Prepend(child) : new[] { child });
         }
     }
 }
