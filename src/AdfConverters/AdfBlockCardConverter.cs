@@ -25,7 +25,7 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.AdfConver
 
             // The label is whatever follows the final '/', so a URL ending in '/' gets an empty
             // label.
-            AdfLinkConverterHelper.InsertLink(_parentFactory, url.Split('/').Last(), url);
+            AdfLinkConverterHelper.InsertLink(_parentFactory, url.TrimEnd('/').Split('/').Last(), url);
             // The line break keeps the card as a block, unlike inline and embed cards.
             _parentFactory.DocumentBuilder.Writeln();
         }

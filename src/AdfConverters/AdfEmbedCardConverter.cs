@@ -23,7 +23,7 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.AdfConver
             if (string.IsNullOrEmpty(url))
                 return;
 
-            AdfLinkConverterHelper.InsertLink(_parentFactory, url.Split('/').Last(), url);
+            AdfLinkConverterHelper.InsertLink(_parentFactory, url.TrimEnd('/').Split('/').Last(), url);
         }
     }
 }

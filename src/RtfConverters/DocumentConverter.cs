@@ -49,8 +49,7 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.RtfConver
                         {
                             if (paragraph.IsListItem)
                             {
-                                // Advances i to the last paragraph of the list. Nested starting
-                                // items return null, and that null is still added.
+                                // Advances i to the last paragraph of the list.
                                 _adfDoc.Content.Add(_listConverter.Convert(paragraph, ref i));
                             }
                             else

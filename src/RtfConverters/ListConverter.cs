@@ -21,13 +21,16 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.RtfConver
 
         public AdfNode Convert(Paragraph paragraph, ref int i)
         {
-            // A list that begins at a level above 0 is converted but then discarded, and null is
-            // returned to the caller.
+            // A list that begins at a level above 0 gives a list of this one item, and the caller
+            // goes on with the next paragraph.
             if (paragraph.ListFormat.ListLevelNumber > 0)
             {
                 // single list item is actually a nested item
-                _paragraphConverter.Convert(paragraph);
-                return null;
+                var nestedList = GetAdfList(paragraph);
+                var nestedListItem = new AdfListItem();
+                nestedListItem.Content.AddRange(_paragraphConverter.Convert(paragraph));
+                nestedList.Content.Add(nestedListItem);
+                return nestedList;
             }
 
             var paragraphListItems = new List<Paragraph> { paragraph };

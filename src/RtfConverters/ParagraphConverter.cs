@@ -68,17 +68,27 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.RtfConver
             {
                 if (runtimeNodes[i] is FieldStart)
                 {
-                    // The field converter advances i past the field's nodes, so the checks below
-                    // see the node where it stopped, not the FieldStart.
-                    adfParagraph.Content.Add(_fieldConverter.ConvertField(runtimeNodes, ref i));
+                    // The field converter advances i to the FieldEnd, or past the last node when
+                    // the field ends in a later paragraph, so the loop resumes after the field.
+                    var fieldStart = i;
+                    var adfField = _fieldConverter.ConvertField(runtimeNodes, ref i);
+                    if (adfField != null)
+                    {
+                        adfParagraph.Content.Add(adfField);
+                    }
+                    else
+                    {
+                        // A field that is not a simple hyperlink resumes after its separator, so
+                        // its displayed result is converted like the rest of the paragraph.
+                        var separator = runtimeNodes.FindIndex(fieldStart, i - fieldStart, node => node is FieldSeparator);
+                        i = separator < 0 ? i : separator;
+                    }
                 }
-
-                if (runtimeNodes[i] is Run run)
+                else if (runtimeNodes[i] is Run run)
                 {
                     adfParagraph.Content.Add(_runConverter.Convert(run));
                 }
-
-                if (runtimeNodes[i] is Shape shape)
+                else if (runtimeNodes[i] is Shape shape)
                 {
                     // Images go beside the paragraph, not inside it; non-image shapes return null
                     // and are dropped.

@@ -195,6 +195,10 @@ namespace CyvaDex.Tests
             Assert.Equal(new[] { " HYPERLINK \"https://x.org/a/inline\" ", "inline", " HYPERLINK \"https://x.org/embed\" ", "embed", " HYPERLINK \"https://x.org/b/block\" ", "block" }, runs.Select(run => run.Text));
             Assert.Equal(ColorTranslator.FromHtml("#0066cc"), runs[1].Font.Color);
             Assert.Contains("{\\fldrslt{\\f0\\fs24\\cf1 block}}}\\par", Rtf(document));
+
+            // A URL that ends with a slash is labelled with the segment before it.
+            runs = All<Run>(Blocks(Paragraph("{'type':'inlineCard','attrs':{'url':'https://x.org/c/'}}"), "{'type':'embedCard','attrs':{'url':'https://x.org/d/'}}", "{'type':'blockCard','attrs':{'url':'https://x.org/e/'}}"));
+            Assert.Equal(new[] { "c", "d", "e" }, runs.Where((run, index) => index % 2 == 1).Select(run => run.Text));
         }
 
         [Fact]

@@ -42,6 +42,10 @@ namespace CyvaDex.Tests
             Assert.Equal("paragraph(text 'See ', text 'docs', text '.')", Outline(adf["content"][0]));
             Assert.Equal(new[] { "underline", "link" }, link["marks"].Select(mark => (string)mark["type"]));
             Assert.Equal("https://x.org/a", (string)link["marks"][1]["attrs"]["href"]);
+
+            // Other fields keep their displayed result, also when it runs on into later paragraphs.
+            adf = ToAdf("{\\rtf1 p{\\field{\\*\\fldinst{ PAGE }}{\\fldrslt 3}}\\par{\\field{\\*\\fldinst{ TOC }}{\\fldrslt Intro\\par Usage}}\\par}", out _);
+            Assert.Equal("doc(paragraph(text 'p', text '3'), paragraph(text 'Intro'), paragraph(text 'Usage'))", Outline(adf));
         }
 
         [Fact]
@@ -51,6 +55,10 @@ namespace CyvaDex.Tests
 
             Assert.Equal("doc(bulletList(listItem(paragraph(text 'A'), bulletList(listItem(paragraph(text 'B')), listItem(paragraph(text 'C')))), listItem(paragraph(text 'D'))), " +
                 "paragraph(text 'E'), orderedList(listItem(paragraph(text 'F'))))", Outline(adf));
+
+            // A list that starts at a nested level keeps that item as a list of its own.
+            adf = ToAdf("{\\rtf1" + Lists + "\\pard\\ls1\\ilvl1 nested\\par\\pard\\ls1\\ilvl0 top\\par}", out _);
+            Assert.Equal("doc(bulletList(listItem(paragraph(text 'nested'))), bulletList(listItem(paragraph(text 'top'))))", Outline(adf));
         }
 
         [Fact]
