@@ -23,8 +23,7 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.AdfConver
             if (string.IsNullOrEmpty(url))
                 return;
 
-            // The label is whatever follows the final '/', so a URL ending in '/' gets an empty
-            // label.
+            // The label is the last path segment; a trailing '/' is passed over.
             AdfLinkConverterHelper.InsertLink(_parentFactory, url.TrimEnd('/').Split('/').Last(), url);
             // The line break keeps the card as a block, unlike inline and embed cards.
             _parentFactory.DocumentBuilder.Writeln();

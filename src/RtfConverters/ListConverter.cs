@@ -27,9 +27,8 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.RtfConver
             {
                 // single list item is actually a nested item
                 var nestedList = GetAdfList(paragraph);
-                var nestedListItem = new AdfListItem();
-                nestedListItem.Content.AddRange(_paragraphConverter.Convert(paragraph));
-                nestedList.Content.Add(nestedListItem);
+                int onlyListItem = 0;
+                ConvertList(nestedList, new List<Paragraph> { paragraph }, ref onlyListItem);
                 return nestedList;
             }
 
