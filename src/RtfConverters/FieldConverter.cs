@@ -28,12 +28,12 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.RtfConver
         /// </summary>
         public AdfNode ConvertField(List<Aspose.Words.Node> childNodes, ref int i)
         {
-            var nestedNodes = new List<Run>();
+            var fieldRuns = new List<Run>();
             while (i < childNodes.Count)
             {
                 if (childNodes[i] is Run run)
                 {
-                    nestedNodes.Add(run);
+                    fieldRuns.Add(run);
                 }
                 if (childNodes[i] is FieldEnd)
                 {
@@ -42,14 +42,14 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.RtfConver
                 i++;
             }
 
-            if (nestedNodes.Count != 2)
+            if (fieldRuns.Count != 2)
             {
                 return null;
             }
 
-            var field = nestedNodes[0];
+            var codeRun = fieldRuns[0];
 
-            if (string.IsNullOrEmpty(field.Text) || !field.Text.Contains("HYPERLINK"))
+            if (string.IsNullOrEmpty(codeRun.Text) || !codeRun.Text.Contains("HYPERLINK"))
             {
                 return null;
             }
@@ -57,15 +57,15 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.RtfConver
             // Takes the first quoted part of the field code as the href, for example HYPERLINK "x"
             // gives x.
             var regex = new Regex("\"(.*?)\"");
-            var href = regex.Match(field.Text)?.Groups[1].Value;
+            var href = regex.Match(codeRun.Text)?.Groups[1].Value;
 
             if (string.IsNullOrEmpty(href))
             {
                 return null;
             }
 
-            var run1 = nestedNodes[1];
-            var adfText = _runConverter.Convert(run1);
+            var displayRun = fieldRuns[1];
+            var adfText = _runConverter.Convert(displayRun);
             // Only the display run's text and formatting are kept; the link is added as one more
             // mark.
             adfText.Marks.Add(new AdfLink { Attributes = new AdfLinkAttributes { Href = href } });

@@ -62,16 +62,16 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.RtfConver
             var adfParagraph = new AdfParagraph();
             result.Add(adfParagraph);
 
-            var runtimeNodes = paragraph.ChildNodes.ToList();
+            var childNodes = paragraph.ChildNodes.ToList();
 
-            for (var i = 0; i < runtimeNodes.Count; i++)
+            for (var i = 0; i < childNodes.Count; i++)
             {
-                if (runtimeNodes[i] is FieldStart)
+                if (childNodes[i] is FieldStart)
                 {
                     // The field converter advances i to the FieldEnd, or past the last node when
                     // the field ends in a later paragraph, so the loop resumes after the field.
                     var fieldStart = i;
-                    var adfField = _fieldConverter.ConvertField(runtimeNodes, ref i);
+                    var adfField = _fieldConverter.ConvertField(childNodes, ref i);
                     if (adfField != null)
                     {
                         adfParagraph.Content.Add(adfField);
@@ -80,15 +80,15 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.RtfConver
                     {
                         // A field that is not a simple hyperlink resumes after its separator, so
                         // its displayed result is converted like the rest of the paragraph.
-                        var separator = runtimeNodes.FindIndex(fieldStart, i - fieldStart, node => node is FieldSeparator);
+                        var separator = childNodes.FindIndex(fieldStart, i - fieldStart, node => node is FieldSeparator);
                         i = separator < 0 ? i : separator;
                     }
                 }
-                else if (runtimeNodes[i] is Run run)
+                else if (childNodes[i] is Run run)
                 {
                     adfParagraph.Content.Add(_runConverter.Convert(run));
                 }
-                else if (runtimeNodes[i] is Shape shape)
+                else if (childNodes[i] is Shape shape)
                 {
                     // Images go beside the paragraph, not inside it; non-image shapes return null
                     // and are dropped.
