@@ -62,8 +62,8 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex
             {
                 return string.Empty;
             }
-            var adfConverter = new AdfConverterFactory(adfDoc, imagesByMediaId);
-            var wordDoc = adfConverter.ConvertAdfDocument();
+            var adfConverterFactory = new AdfConverterFactory(adfDoc, imagesByMediaId);
+            var wordDoc = adfConverterFactory.ConvertAdfDocument();
 
             RtfConverter.InitDefaultFonts(wordDoc, defaultFontFamily, defaultFontSize.GetValueOrDefault());
             // The stream starts empty and is only a write target for the saved rich text.

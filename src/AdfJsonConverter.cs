@@ -156,11 +156,11 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex
         /// <summary>
         /// Same dropping rule as for content: unknown or untyped marks are left out.
         /// </summary>
-        private object ReadMarks(JArray contentCollection, JsonSerializer serializer)
+        private object ReadMarks(JArray marksCollection, JsonSerializer serializer)
         {
             var adfMarkCollection = new List<AdfMark>();
 
-            foreach (var jObject in contentCollection)
+            foreach (var jObject in marksCollection)
             {
                 if (!(jObject is JObject jsonMark))
                 {
