@@ -82,9 +82,7 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex
             exportstream.Flush();
             exportstream.Position = 0;
             StreamReader reader = new StreamReader(exportstream);
-            var exportString = reader.ReadToEnd();
-
-            return exportString;
+            return reader.ReadToEnd();
         }
 
         /// <summary>

@@ -59,11 +59,10 @@ namespace Ixtevo.Objectif.Components.DocumentComposerComponent.CyvaDex.RtfConver
                 });
             }
 
-            var jsonElement = new AdfMediaSingle
+            return new AdfMediaSingle
             {
                 Content = new List<AdfNode> { jsonMedia }
             };
-            return jsonElement;
         }
 
         private string GetHashSHA1(byte[] data)
